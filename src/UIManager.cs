@@ -291,6 +291,8 @@ public class UIManager : MonoBehaviour {
 	}
 	public void continuegame()
 	{
+		currentLevelNumber = TotalLevelOpens;
+		StartMission ();
 	}
 	public void backFrommainScreen () 
 	{
@@ -1060,6 +1062,7 @@ public class UIManager : MonoBehaviour {
 				lockimage.SetActive (false);
 			}
 		}
+		TotalCoins.text = PlayerPrefs.GetInt ("coins").ToString ();
 	}
 	public void equipButton()
 	{
