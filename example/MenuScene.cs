@@ -118,11 +118,17 @@ public class MenuScene {
 		Console.WriteLine ();
 	}
 
-	public static void Main ()
+	public static UIManager Open ()
 	{
 		UIManager ui = Build ();
 		ui.gameObject.SendMessage ("Awake");
 		ui.gameObject.SendMessage ("Start");
+		return ui;
+	}
+
+	public static void Main ()
+	{
+		UIManager ui = Open ();
 		PrintScreen ();
 		string line;
 		while ((line = Console.ReadLine ()) != null)
