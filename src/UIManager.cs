@@ -355,6 +355,10 @@ public class UIManager : MonoBehaviour {
 		{
 			GAMEPLAYMANAGER.ObjectiveTextString = "REACH THE DESTINATION";
 		}
+		else 
+		{
+			GAMEPLAYMANAGER.ObjectiveTextString = string.Empty;
+		}
 	}
 	public void settings()
 	{
@@ -480,6 +484,7 @@ public class UIManager : MonoBehaviour {
 				GunsStatsTexts [3].GetComponent<powerAddertext> ().textchanger (PlayerPrefs.GetInt ("gun1reload"));
 			}
 			GunName.text = "M5";
+			Eqipedbutton4Shop.transform.GetChild (0).GetComponent<Text>().text = PlayerPrefs.GetInt ("gunnumber") == 0 ? "Equiped" : "Equip Weapon";
 			notEnoughCoins.text = string.Empty;
 			Eqipedbutton4Shop.SetActive (true);
 			BuyButton4Shop.SetActive (false);
@@ -554,6 +559,7 @@ public class UIManager : MonoBehaviour {
 			GunsStatsTexts [3].GetComponent<powerAddertext> ().textchanger (PlayerPrefs.GetInt ("gun1reload"));
 		}
 		GunName.text = "M5";
+		Eqipedbutton4Shop.transform.GetChild (0).GetComponent<Text>().text = PlayerPrefs.GetInt ("gunnumber") == 0 ? "Equiped" : "Equip Weapon";
 		notEnoughCoins.text = string.Empty;
 		Eqipedbutton4Shop.SetActive (true);
 		BuyButton4Shop.SetActive (false);
@@ -1161,6 +1167,11 @@ public class UIManager : MonoBehaviour {
 			levelTaskText.text = "REACH THE DESTINATION";
 			RewardText.text = "2000";
 		}
+		else 
+		{
+			levelTaskText.text = string.Empty;
+			RewardText.text = string.Empty;
+		}
 		if (currentLevelNumber <= TotalLevelOpens) 
 		{
 			StartMissionText.text = "START MISSION";
@@ -1241,6 +1252,11 @@ public class UIManager : MonoBehaviour {
 		{
 			levelTaskText.text = "REACH THE DESTINATION";
 			RewardText.text = "2000";
+		}
+		else 
+		{
+			levelTaskText.text = string.Empty;
+			RewardText.text = string.Empty;
 		}
 		if (currentLevelNumber <= TotalLevelOpens) 
 		{
