@@ -689,7 +689,7 @@ public class UIManager : MonoBehaviour {
 		{
 			if (PlayerPrefs.GetInt ("gunnumber") == 2) 	
 			{
-				Eqipedbutton4Shop.transform.GetChild (0).gameObject.GetComponent<Text>().text = "Equiped";
+				Eqipedbutton4Shop.transform.GetChild (0).GetComponent<Text>().text = "Equiped";
 			} 
 			else 
 			{
@@ -1057,7 +1057,7 @@ public class UIManager : MonoBehaviour {
 		{
 			if (PlayerPrefs.GetInt ("coins") < 7500) 
 			{
-				notEnoughCoins.text = "YOU NEED " + (7500 - PlayerPrefs.GetInt ("coins")).ToString () +" MORE COINS ";
+				notEnoughCoins.text = "YOU NEED " + (7500 - PlayerPrefs.GetInt ("coins")) +" MORE COINS ";
 			}
 			else 
 			{
