@@ -53,7 +53,7 @@ public class MenuScene {
 		ui.guns = new GameObject[] { Make ("guns[0]", shop), Make ("guns[1]", shop), Make ("guns[2]", shop) };
 		ui.bars = new GameObject[4];
 		ui.GunsStatsTexts = new GameObject[4];
-		for (int i = 0; i < 4; i++)
+		for (int i = 0; i < ui.bars.Length; i++)
 		{
 			ui.bars [i] = Make<Image> ("bars[" + i + "]", shop).gameObject;
 			ui.bars [i].AddComponent<EnergyBar> ();
